@@ -82,7 +82,7 @@ namespace Stimulsoft.Report
             {
                 Type type = source.Value.GetType();
                 Type list = type.GetInterface("IEnumerable`1");
-                if (list != null && !(source.Value is string))
+                if (list != null)
                     type = list.GetGenericArguments()[0];
                 text.Add(source.Key + ": " + string.Join(", ", type.GetProperties().Select(p => p.Name)));
             }
@@ -162,7 +162,7 @@ namespace Stimulsoft.Report
         private bool IsList(string name)
         {
             object data;
-            return _data.TryGetValue(name, out data) && data is IEnumerable && !(data is string);
+            return _data.TryGetValue(name, out data) && data is IEnumerable;
         }
 
         /// <summary>
@@ -173,8 +173,8 @@ namespace Stimulsoft.Report
         {
             return _field.Replace(line, m =>
             {
-                object source = m.Groups[1].Value == listName ? item : null;
-                if (source == null && !_data.TryGetValue(m.Groups[1].Value, out source))
+                object source = item;
+                if (m.Groups[1].Value != listName && !_data.TryGetValue(m.Groups[1].Value, out source))
                     return m.Value;
                 System.Reflection.PropertyInfo property = source.GetType().GetProperty(m.Groups[2].Value);
                 return property == null ? m.Value : Convert.ToString(property.GetValue(source, null));
