@@ -61,7 +61,7 @@ namespace ReportTestingPlatform.Objects
 
         /// <summary>
         /// Compares fields found by name, not properties, and uses the field lookup from obj's type
-        /// on every element. A missing field or a null value throws.
+        /// on every element. A missing field throws; a null value matches a null value only.
         /// </summary>
         public bool IDExist(object obj, string obj_id)
         {
@@ -71,7 +71,7 @@ namespace ReportTestingPlatform.Objects
                 System.Reflection.FieldInfo info = obj.GetType().GetField(obj_id, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
                 // Comparison goes through ToString, so 5 and "5" count as equal. The loop keeps
                 // going after a match.
-                if (info.GetValue(obj).ToString().Equals(info.GetValue(this.ElementAt(i)).ToString()))
+                if (Equals(info.GetValue(obj)?.ToString(), info.GetValue(this.ElementAt(i))?.ToString()))
                     nExist = true;
             }
             return nExist;
@@ -98,8 +98,8 @@ namespace ReportTestingPlatform.Objects
             bool nExist = false;
             for (int i = 0; i < this.Count; i++)
             {
-                // A null field value throws here, even when obj is null too.
-                if (this.ElementAt(i).GetType().GetField(PropertyInfo, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(this.ElementAt(i)).Equals(obj))
+                // A null field value matches a null obj only.
+                if (Equals(this.ElementAt(i).GetType().GetField(PropertyInfo, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(this.ElementAt(i)), obj))
                 {
                     nExist = true;
                     break;
@@ -140,8 +140,10 @@ namespace ReportTestingPlatform.Objects
             // on récupère les 2 objets à comparer
             Object obj1 = this.PropertyOrder.GetValue(t1, null);
             Object obj2 = this.PropertyOrder.GetValue(t2, null);
-            // The sort is only reliable if the property values are non-null and IComparable. A
-            // null obj1 returns 0, which makes it "equal" to every value.
+            // A null value ranks below any other, as CompareTo ranks a null obj2; the sort is only
+            // reliable if the other values are IComparable.
+            if (obj1 == null)
+                return (obj2 == null ? 0 : -1) * (int)this.OrderType;
             IComparable iComparable = obj1 as IComparable;
             if (iComparable != null)
                 return iComparable.CompareTo(obj2) * (int)this.OrderType;
