@@ -94,12 +94,12 @@ namespace ReportTestingPlatform.Objects
         {
             // Relies on the underscore convention for backing fields: ColumnName "groupe" looks up
             // field "_groupe".
-            string PropertyInfo = "_" + ColumnName;
+            string fieldName = "_" + ColumnName;
             bool nExist = false;
             for (int i = 0; i < this.Count; i++)
             {
                 // A null field value matches a null obj only.
-                if (Equals(this.ElementAt(i).GetType().GetField(PropertyInfo, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(this.ElementAt(i)), obj))
+                if (Equals(this.ElementAt(i).GetType().GetField(fieldName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(this.ElementAt(i)), obj))
                 {
                     nExist = true;
                     break;
