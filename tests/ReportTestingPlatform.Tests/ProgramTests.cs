@@ -64,9 +64,11 @@ namespace ReportTestingPlatform.Tests
         public void MainWritesThePdfOfTheTemplateFilledWithFilterAndList()
         {
             string folder = NewFolder("filter.xml", "list.xml", "modele.mrt");
-            RunMain(folder);
+            string output = RunMain(folder);
 
-            string pdf = Assert.Single(Directory.GetFiles(folder, "*.pdf"));
+            string[] pdfs = Directory.GetFiles(folder, "*.pdf");
+            Assert.True(pdfs.Length == 1, output);
+            string pdf = pdfs[0];
             Process process = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -")
             {
                 UseShellExecute = false,
